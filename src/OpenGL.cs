@@ -944,6 +944,46 @@ namespace Demo
         [DllImport("opengl32", SetLastError = true)]   //Wrapper to SwapBuffers, must use this (SwapBuffers inside OpenGL will not work)
         [System.Security.SuppressUnmanagedCodeSecurity()]
         public static extern int wglSwapBuffers(IntPtr hDc);
+        // GDI pixel format
+        [StructLayout(LayoutKind.Sequential)]
+        public struct PIXELFORMATDESCRIPTOR
+        {
+            public short nSize;
+            public short nVersion;
+            public uint dwFlags;
+            public byte iPixelType;
+            public byte cColorBits;
+            public byte cRedBits;
+            public byte cRedShift;
+            public byte cGreenBits;
+            public byte cGreenShift;
+            public byte cBlueBits;
+            public byte cBlueShift;
+            public byte cAlphaBits;
+            public byte cAlphaShift;
+            public byte cAccumBits;
+            public byte cAccumRedBits;
+            public byte cAccumGreenBits;
+            public byte cAccumBlueBits;
+            public byte cAccumAlphaBits;
+            public byte cDepthBits;
+            public byte cStencilBits;
+            public byte cAuxBuffers;
+            public byte iLayerType;
+            public byte bReserved;
+            public uint dwLayerMask;
+            public uint dwVisibleMask;
+            public uint dwDamageMask;
+        }
+        public const uint PFD_DOUBLEBUFFER = 0x00000001;
+        public const uint PFD_DRAW_TO_WINDOW = 0x00000004;
+        public const uint PFD_SUPPORT_OPENGL = 0x00000020;
+        public const byte PFD_TYPE_RGBA = 0;
+        public const byte PFD_MAIN_PLANE = 0;
+        [DllImport("gdi32.dll")]
+        public static extern int ChoosePixelFormat(IntPtr hDc, ref PIXELFORMATDESCRIPTOR pfd);
+        [DllImport("gdi32.dll")]
+        public static extern bool SetPixelFormat(IntPtr hDc, int iPixelFormat, ref PIXELFORMATDESCRIPTOR pfd);
         // GL
         [DllImport("opengl32.dll")]
         public static extern void glDepthMask(bool flag);

@@ -46,6 +46,43 @@ namespace Demo
 			this.ResumeLayout(false);
 		}
 
+		public void Init ( )
+		{
+			if ( this.demo.Configuration.Fullscreen )
+			{
+				this.FormBorderStyle = FormBorderStyle.None;
+				User.ChangeResolution ( this.demo.Configuration.Width, this.demo.Configuration.Height );
+				User.ShowCursor ( false );
+			}
+
+			this.Show ( );
+
+			// set after Show ( ): Mono replaces a size set before it with the autoscaled one
+			this.ClientSize = new Size ( this.demo.Configuration.Width, this.demo.Configuration.Height );
+			if ( this.demo.Configuration.Fullscreen )
+				this.Location = new Point ( 0, 0 );
+
+			this.m_hWnd = this.Handle;
+			this.m_hDc = User.GetDC ( this.m_hWnd );
+
+			OpenGL.PIXELFORMATDESCRIPTOR pfd = new OpenGL.PIXELFORMATDESCRIPTOR ( );
+			pfd.nSize = (short)System.Runtime.InteropServices.Marshal.SizeOf ( pfd );
+			pfd.nVersion = 1;
+			pfd.dwFlags = OpenGL.PFD_DRAW_TO_WINDOW | OpenGL.PFD_SUPPORT_OPENGL | OpenGL.PFD_DOUBLEBUFFER;
+			pfd.iPixelType = OpenGL.PFD_TYPE_RGBA;
+			pfd.cColorBits = 24;
+			pfd.cDepthBits = 16;
+			pfd.iLayerType = OpenGL.PFD_MAIN_PLANE;
+
+			if ( !OpenGL.SetPixelFormat ( this.m_hDc, OpenGL.ChoosePixelFormat ( this.m_hDc, ref pfd ), ref pfd ) )
+				throw new Exception ( "No OpenGL pixel format for the window" );
+
+			this.m_hRC = OpenGL.wglCreateContext ( this.m_hDc );
+			OpenGL.wglMakeCurrent ( this.m_hDc, this.m_hRC );
+
+			OpenGL.Resize ( this.ClientSize.Width, this.ClientSize.Height );
+		}
+
 		/********************************************************************
 		     Overrides called on events from the environment
      *********************************************************************/
