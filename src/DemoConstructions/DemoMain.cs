@@ -18,6 +18,7 @@ namespace Demo
 		private System.Windows.Forms.CheckBox fullscreen_checkbox;
 		private bool Run = false;
         private bool move = false;
+		private Point grab;
 
 		private System.Windows.Forms.RadioButton resolution_radiobutton1;
 		private System.Windows.Forms.RadioButton resolution_radiobutton2;
@@ -261,7 +262,18 @@ namespace Demo
 		[STAThread]
         static void Main( ) 
         {
-			Engine engine = new Engine ( new Fighter() );
+			DemoMain launcher = new DemoMain ( );
+			Application.Run ( launcher );
+
+			if ( !launcher.Run )
+				return;
+
+			Fighter fighter = new Fighter ( );
+			fighter.Configuration.Width = launcher.DemoWidth;
+			fighter.Configuration.Height = launcher.DemoHeight;
+			fighter.Configuration.Fullscreen = launcher.Fullscreen;
+
+			Engine engine = new Engine ( fighter );
 			engine.Init();
 			engine.Run();
 		}
@@ -327,8 +339,8 @@ namespace Demo
 				if ( radio.Checked ) {
 					Resolution r = this.resolution_list[i];
 
-					this.Width = r.Width;
-					this.Height = r.Height;
+					this.DemoWidth = r.Width;
+					this.DemoHeight = r.Height;
 				}
 			}
 			
@@ -350,6 +362,7 @@ namespace Demo
 		private void DemoMain_MouseDown(object sender, System.Windows.Forms.MouseEventArgs e)
 		{
 			this.move = true;
+			this.grab = e.Location;
 		}
 
 		private void DemoMain_MouseMove(object sender, System.Windows.Forms.MouseEventArgs e)
@@ -358,8 +371,9 @@ namespace Demo
 			{
 				Point p = this.PointToScreen ( new Point(0,0) );
 
-				p.X = e.X;
-				p.Y = e.Y;
+				p.X += e.X - this.grab.X;
+				p.Y += e.Y - this.grab.Y;
+				this.Location = p;
 			}
 		}
 
