@@ -1,0 +1,103 @@
+using System;
+using System.Collections;
+using System.Threading;
+using System.Windows.Forms;
+using Demo;
+using Xunit;
+
+namespace Demo.Tests
+{
+	// The rules that the jobs rest on: the engine's frame loop, the timeline's units, the nest's bounds, the arm's reach
+	public class RuleTests
+	{
+		class RecordingDemo : Demo
+		{
+			public int Runs, Frames, Kills;
+
+			public override void Run ( ) { this.Runs++; }
+
+			public override void Render ( Timeline timeline )
+			{
+				if ( ++this.Frames == 3 )
+					typeof ( Control ).GetMethod ( "OnKeyDown", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance )
+						.Invoke ( this.Engine, new object[] { new KeyEventArgs ( Keys.Escape ) } );
+			}
+
+			public override bool Kill ( ) { this.Kills++; return true; }
+		}
+
+		[Fact]
+		public void EngineRendersUntilEscapeThenKillsTheDemo ( )
+		{
+			RecordingDemo demo = new RecordingDemo ( );
+			demo.Configuration.Width = 320;
+			demo.Configuration.Height = 240;
+
+			Engine engine = new Engine ( demo );
+			engine.Init ( );
+			engine.Run ( );
+
+			Assert.Equal ( 1, demo.Runs );
+			Assert.Equal ( 3, demo.Frames );
+			Assert.Equal ( 1, demo.Kills );
+		}
+
+		[Fact]
+		public void TimelineGivesTheTimeSinceTheLastFrameInMicroseconds ( )
+		{
+			Timeline timeline = new Timeline ( );
+			timeline.TimingRate = new Configuration ( ).Timing_Rate;
+
+			timeline.IncreaseFrame ( );
+			Thread.Sleep ( 100 );
+			timeline.IncreaseFrame ( );
+
+			Assert.InRange ( timeline.FrameDelta, 100000, 150000 );
+			Assert.Equal ( 2, timeline.Frame );
+		}
+
+		[Fact]
+		public void NestKeepsItsFliesInsideAndASwatReplacesEachFlyHitAndAddsOne ( )
+		{
+			Nest nest = new Nest ( 0.1f, 0.1f, 0.9f, 0.9f );
+			Fly a = new Fly ( 0.5f, 0.5f, 9, 10 ), b = new Fly ( 0.55f, 0.45f, 11, 12 ), c = new Fly ( 0.8f, 0.8f, 13, 14 );
+			nest.Add ( a );
+			nest.Add ( b );
+			nest.Add ( c );
+			ArrayList flies = ProgramTests.Field<ArrayList> ( nest, "flies" );
+
+			Assert.True ( nest.Kill ( 0.52f, 0.48f ) );
+			Assert.Equal ( 5, flies.Count );
+			Assert.DoesNotContain ( a, flies.ToArray ( ) );
+			Assert.DoesNotContain ( b, flies.ToArray ( ) );
+			Assert.Same ( c, flies[2] );
+
+			nest.Animate ( 10000000 );
+			foreach ( Fly fly in flies )
+			{
+				Assert.InRange ( fly.x, 0.1f, 0.9f );
+				Assert.InRange ( fly.y, 0.1f, 0.9f );
+			}
+		}
+
+		[Fact]
+		public void ArmKeepsItsElbowBeyondReachAndStaysTooCloseToTheShoulder ( )
+		{
+			ArmCalc arm = new ArmCalc ( 0, 0, 0.6f, 0.4f );
+			armPart upper = new armPart ( 0.6f ), fore = new armPart ( 0.4f );
+
+			arm.calcArmParts ( 0.5f, 0.5f, upper, fore );
+			double x = fore.posX, y = fore.posY;
+			Assert.Equal ( 0.6, Math.Sqrt ( x * x + y * y ), 3 );
+
+			arm.calcArmParts ( 2, 2, upper, fore );
+			Assert.Equal ( x, fore.posX );
+			Assert.Equal ( y, fore.posY );
+
+			double angle = upper.angle;
+			arm.calcArmParts ( 0.1f, 0, upper, fore );
+			Assert.Equal ( angle, upper.angle );
+			Assert.Equal ( x, fore.posX );
+		}
+	}
+}
