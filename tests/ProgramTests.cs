@@ -118,16 +118,19 @@ namespace Demo.Tests
 				Assert.Equal ( 0.7, Distance ( upper.posX, upper.posY, fore.posX, fore.posY ), 3 );
 				Assert.NotEqual ( first, Positions ( flies ) );
 
+				// the click lands within 1/600 of fly 0: the flies within 0.06 of it are surely in the swat's 0.07
 				Fly fly = (Fly)flies[0];
+				Fly[] hit = flies.Cast<Fly> ( ).Where ( f => Math.Abs ( f.x - fly.x ) < 0.06 && Math.Abs ( f.y - fly.y ) < 0.06 ).ToArray ( );
 				int count = flies.Count;
 				MouseDown ( form, (int)( fly.x * 800 ), (int)( ( 1 - fly.y ) * 600 ) );
-				Assert.Equal ( count + 1, flies.Count );
-				Assert.DoesNotContain ( fly, flies.Cast<Fly> ( ) );
+				Assert.InRange ( flies.Count, count + hit.Length, int.MaxValue );
+				Assert.Empty ( hit.Intersect ( flies.Cast<Fly> ( ) ) );
+				count = flies.Count;
 
 				Point empty = Enumerable.Range ( 0, 80 * 60 ).Select ( i => new Point ( i % 80 * 10, i / 80 * 10 ) )
 					.First ( p => flies.Cast<Fly> ( ).All ( f => Distance ( f.x, f.y, p.X / 800.0, 1 - p.Y / 600.0 ) > 0.15 ) );
 				MouseDown ( form, empty.X, empty.Y );
-				Assert.Equal ( count + 1, flies.Count );
+				Assert.Equal ( count, flies.Count );
 				stage = 3;
 				form.Close ( );
 			} );

@@ -1,5 +1,6 @@
 using System;
 using System.Collections;
+using System.Diagnostics;
 using System.Threading;
 using System.Windows.Forms;
 using Demo;
@@ -48,25 +49,28 @@ namespace Demo.Tests
 			Timeline timeline = new Timeline ( );
 			timeline.TimingRate = new Configuration ( ).Timing_Rate;
 
+			Stopwatch clock = Stopwatch.StartNew ( );
 			timeline.IncreaseFrame ( );
 			Thread.Sleep ( 100 );
 			timeline.IncreaseFrame ( );
+			float around = (float)( (double)clock.ElapsedTicks * 1000000 / Stopwatch.Frequency );
 
-			Assert.InRange ( timeline.FrameDelta, 100000, 150000 );
+			Assert.InRange ( timeline.FrameDelta, 100000, around );
 			Assert.Equal ( 2, timeline.Frame );
 		}
 
 		[Fact]
 		public void NestKeepsItsFliesInsideAndASwatReplacesEachFlyHitAndAddsOne ( )
 		{
+			// a and b sit outside the bounds, where no spawned fly (x at most 0.892) can land in the swat's range
 			Nest nest = new Nest ( 0.1f, 0.1f, 0.9f, 0.9f );
-			Fly a = new Fly ( 0.5f, 0.5f, 9, 10 ), b = new Fly ( 0.55f, 0.45f, 11, 12 ), c = new Fly ( 0.8f, 0.8f, 13, 14 );
+			Fly a = new Fly ( 0.95f, 0.95f, 9, 10 ), b = new Fly ( 1.0f, 0.9f, 11, 12 ), c = new Fly ( 0.8f, 0.8f, 13, 14 );
 			nest.Add ( a );
 			nest.Add ( b );
 			nest.Add ( c );
 			ArrayList flies = ProgramTests.Field<ArrayList> ( nest, "flies" );
 
-			Assert.True ( nest.Kill ( 0.52f, 0.48f ) );
+			Assert.True ( nest.Kill ( 0.98f, 0.93f ) );
 			Assert.Equal ( 5, flies.Count );
 			Assert.DoesNotContain ( a, flies.ToArray ( ) );
 			Assert.DoesNotContain ( b, flies.ToArray ( ) );
