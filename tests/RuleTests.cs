@@ -85,20 +85,28 @@ namespace Demo.Tests
 		}
 
 		[Fact]
-		public void ArmKeepsItsElbowBeyondReachAndStaysTooCloseToTheShoulder ( )
+		public void ArmBendsItsElbowUpStretchesBeyondReachAndStaysTooCloseToTheShoulder ( )
 		{
 			ArmCalc arm = new ArmCalc ( 0, 0, 0.6f, 0.4f );
 			armPart upper = new armPart ( 0.6f ), fore = new armPart ( 0.4f );
 
-			arm.calcArmParts ( 0.5f, 0.5f, upper, fore );
-			double x = fore.posX, y = fore.posY;
-			Assert.Equal ( 0.6, Math.Sqrt ( x * x + y * y ), 3 );
+			// of the two elbows that reach the pointer, the upper one, on either side of the shoulder
+			arm.calcArmParts ( 0.8f, 0, upper, fore );
+			Assert.Equal ( 0.525, fore.posX, 3 );
+			Assert.Equal ( 0.290, fore.posY, 3 );
+			arm.calcArmParts ( -0.8f, 0, upper, fore );
+			Assert.Equal ( -0.525, fore.posX, 3 );
+			Assert.Equal ( 0.290, fore.posY, 3 );
 
+			// beyond its reach the arm stretches straight towards the pointer
 			arm.calcArmParts ( 2, 2, upper, fore );
-			Assert.Equal ( x, fore.posX );
-			Assert.Equal ( y, fore.posY );
+			Assert.Equal ( 0.6 / Math.Sqrt ( 2 ), fore.posX, 0.002 );
+			Assert.Equal ( 0.6 / Math.Sqrt ( 2 ), fore.posY, 0.002 );
+			Assert.Equal ( 45, upper.angle, 0.5 );
+			Assert.Equal ( 45, fore.angle, 0.5 );
 
-			double angle = upper.angle;
+			// too close to the shoulder it stays as it was
+			double x = fore.posX, angle = upper.angle;
 			arm.calcArmParts ( 0.1f, 0, upper, fore );
 			Assert.Equal ( angle, upper.angle );
 			Assert.Equal ( x, fore.posX );

@@ -30,10 +30,13 @@ namespace Demo
                 //return nothing, system too close
                 return;
             }
-            if (lengthMouseToOrigin <= totalArmLength)
+            if (lengthMouseToOrigin > totalArmLength)
             {
-                CalculateIntersection(startX, startY, mouseX, mouseY, line1Length, line2Length);
+                //out of reach: the arm stretches towards the mouse, the hand just inside its reach
+                mouseX = startX + (float)((mouseX - startX) * (totalArmLength - 0.000001f) / lengthMouseToOrigin);
+                mouseY = startY + (float)((mouseY - startY) * (totalArmLength - 0.000001f) / lengthMouseToOrigin);
             }
+            CalculateIntersection(startX, startY, mouseX, mouseY, line1Length, line2Length);
             //assigns values to the first and last arm part
             armPart1.posX = startX;
             armPart1.posY = startY;
@@ -114,8 +117,8 @@ namespace Demo
 
             if (x2 >= y2)
             {
-                intersectionX = y1;
-                intersectionY = y2;
+                intersectionX = x1;
+                intersectionY = x2;
             }
             else
             {
