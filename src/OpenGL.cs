@@ -1177,7 +1177,7 @@ namespace Demo
             glMatrixMode(MatrixMode.PROJECTION);
             glLoadIdentity();
 
-            gluPerspective(90, (double)width/(double)height, 0, 4000);
+            gluPerspective(90, (double)width/(double)height, 1, 4000);
         
             glMatrixMode(MatrixMode.MODELVIEW);
             glLoadIdentity();		

@@ -1,6 +1,7 @@
 using System;
 using System.Collections;
 using System.Diagnostics;
+using System.Runtime.InteropServices;
 using System.Threading;
 using System.Windows.Forms;
 using Demo;
@@ -27,6 +28,10 @@ namespace Demo.Tests
 			public override bool Kill ( ) { this.Kills++; return true; }
 		}
 
+		// read back the GL state that the engine sets up (Mesa's libGL, where the program's gl calls go)
+		[DllImport ( "libGL.so.1" )]
+		static extern void glGetDoublev ( uint name, double[] values );
+
 		[Fact]
 		public void EngineRendersUntilEscapeThenKillsTheDemo ( )
 		{
@@ -36,6 +41,12 @@ namespace Demo.Tests
 
 			Engine engine = new Engine ( demo );
 			engine.Init ( );
+
+			// the perspective that Init sets up sorts depth: a nearer point lies in front of a farther one
+			double[] projection = new double[16];
+			glGetDoublev ( OpenGL.GL_PROJECTION_MATRIX, projection );
+			Assert.True ( ( projection[10] * -2 + projection[14] ) / 2 < ( projection[10] * -100 + projection[14] ) / 100 );
+
 			engine.Run ( );
 
 			Assert.Equal ( 1, demo.Runs );
