@@ -103,7 +103,7 @@ namespace Demo
 			if ( this.demo.Configuration.Fullscreen ) 
 			{
 				User.ShowCursor ( true );
-				User.ChangeResolution ( this.WindowWidth, this.WindowHeight );
+				User.ChangeDisplaySettings ( IntPtr.Zero, 0 );	// back to the desktop's own mode
 			}
 			
 			base.OnClosed ( e );

@@ -65,6 +65,8 @@ namespace Demo
 		public static extern IntPtr GetDC ( IntPtr hWnd );
 		[DllImport("user32.dll", CharSet = CharSet.Ansi)]
 		public static extern int ChangeDisplaySettings ( ref DevMode devMode, int flags );
+		[DllImport("user32.dll")]
+		public static extern int ChangeDisplaySettings ( IntPtr devMode, int flags );
 
 		public static bool ChangeResolution ( int width, int height )
 		{
