@@ -31,6 +31,8 @@ namespace Demo.Tests
 		// read back the GL state that the engine sets up (Mesa's libGL, where the program's gl calls go)
 		[DllImport ( "libGL.so.1" )]
 		static extern void glGetDoublev ( uint name, double[] values );
+		[DllImport ( "libGL.so.1" )]
+		static extern void glGetIntegerv ( uint name, int[] values );
 
 		[Fact]
 		public void EngineRendersUntilEscapeThenKillsTheDemo ( )
@@ -46,6 +48,12 @@ namespace Demo.Tests
 			double[] projection = new double[16];
 			glGetDoublev ( OpenGL.GL_PROJECTION_MATRIX, projection );
 			Assert.True ( ( projection[10] * -2 + projection[14] ) / 2 < ( projection[10] * -100 + projection[14] ) / 100 );
+
+			// a resized window is drawn over its whole client area
+			int[] viewport = new int[4];
+			engine.ClientSize = new System.Drawing.Size ( 400, 300 );
+			glGetIntegerv ( OpenGL.GL_VIEWPORT, viewport );
+			Assert.Equal ( new[] { 0, 0, 400, 300 }, viewport );
 
 			engine.Run ( );
 

@@ -124,8 +124,8 @@ namespace Demo
 
 		protected override void OnResize( EventArgs e )
 		{
-			Size s = Size;
-			OpenGL.Resize( s.Width, Size.Height );
+			Size s = ClientSize;
+			OpenGL.Resize( s.Width, s.Height );
 
 			WindowWidth = Size.Width;
 			WindowHeight = Size.Height;
