@@ -33,8 +33,9 @@ namespace Demo
             if (lengthMouseToOrigin > totalArmLength)
             {
                 //out of reach: the arm stretches towards the mouse, the hand just inside its reach
-                mouseX = startX + (float)((mouseX - startX) * (totalArmLength - 0.000001f) / lengthMouseToOrigin);
-                mouseY = startY + (float)((mouseY - startY) * (totalArmLength - 0.000001f) / lengthMouseToOrigin);
+                double reach = (totalArmLength - 0.000001f) / lengthMouseToOrigin;
+                mouseX = startX + (float)((mouseX - startX) * reach);
+                mouseY = startY + (float)((mouseY - startY) * reach);
             }
             CalculateIntersection(startX, startY, mouseX, mouseY, line1Length, line2Length);
             //assigns values to the first and last arm part
