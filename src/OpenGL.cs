@@ -1214,7 +1214,7 @@ namespace Demo
         /// </summary>
         /// <param name="texture">The name of the texture to be created</param>
         /// <param name="file">Location of the file to be loaded as a texture</param>
-        public static void dssd(uint texture, String file)
+        public static void LoadTexture(uint texture, String file)
         {
             glEnable(GetTarget.TEXTURE_2D);
             Bitmap bitmap = Image.FromFile(file) as Bitmap;

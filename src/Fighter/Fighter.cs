@@ -13,7 +13,7 @@ namespace Demo
 			string art = Path.Combine ( AppDomain.CurrentDomain.BaseDirectory, "art" );
 
 			for ( uint texture = 9; texture <= 14; texture++ )
-				OpenGL.dssd ( texture, Path.Combine ( art, texture + ".png" ) );
+				OpenGL.LoadTexture ( texture, Path.Combine ( art, texture + ".png" ) );
 
 			for ( int i = 0; i < 10; i++ )
 				this.nest.Add ( this.nest.Spawn ( ) );
