@@ -69,9 +69,9 @@ namespace Demo
         /// </summary>
         double CalculateAngle(double lengthA, double lengthB, double lengthC)
         {
-            double radian = (((Math.Pow(lengthB, 2) + Math.Pow(lengthC, 2)
+            double cosine = (((Math.Pow(lengthB, 2) + Math.Pow(lengthC, 2)
                 - Math.Pow(lengthA, 2)) / (2 * lengthB * lengthC)));
-            double arc = Math.Acos(radian);
+            double arc = Math.Acos(cosine);
             double degree = arc * 180 / Math.PI;
             if (degree > 2000 || degree < -2000)
             {
@@ -92,39 +92,39 @@ namespace Demo
                                    float c2X, float c2Y,
                            float radius1, float radius2)
         {
-            double distanceBetweenCentersSqared =
+            double distanceBetweenCentersSquared =
                (Math.Pow((double)(c1X - c2X), 2) + Math.Pow((double)(c1Y - c2Y), 2));
-            double distanceBetweenCenters = Math.Sqrt(distanceBetweenCentersSqared);
+            double distanceBetweenCenters = Math.Sqrt(distanceBetweenCentersSquared);
 
-            double distanceMiddleIntersectionsP2 = (Math.Pow((double)radius1, 2) -
+            double distanceP1ToMiddle = (Math.Pow((double)radius1, 2) -
                                      Math.Pow((double)radius2, 2) +
-                                     distanceBetweenCentersSqared) / (2 * distanceBetweenCenters);
+                                     distanceBetweenCentersSquared) / (2 * distanceBetweenCenters);
 
-            double distancesMiddleIntersectionP0 = (Math.Sqrt(Math.Pow((double)line1Length, 2) -
-                                                      Math.Pow(distanceMiddleIntersectionsP2, 2)));
+            double distanceMiddleToIntersections = (Math.Sqrt(Math.Pow((double)line1Length, 2) -
+                                                      Math.Pow(distanceP1ToMiddle, 2)));
             
-            //first intersection x value
-            double x = startX + distanceMiddleIntersectionsP2 *
+            //x of the middle point between the two intersections
+            double middleX = startX + distanceP1ToMiddle *
                           (c2X - c1X) / distanceBetweenCenters;
-            //first intersection y value
-            double y = startY + distanceMiddleIntersectionsP2 *
+            //y of the middle point between the two intersections
+            double middleY = startY + distanceP1ToMiddle *
                           (c2Y - c1Y) / distanceBetweenCenters;
 
-            double x1 = x + distancesMiddleIntersectionP0 * (c2Y - c1Y) / distanceBetweenCenters;
-            double x2 = y - distancesMiddleIntersectionP0 * (c2X - c1X) / distanceBetweenCenters;
+            double firstX = middleX + distanceMiddleToIntersections * (c2Y - c1Y) / distanceBetweenCenters;
+            double firstY = middleY - distanceMiddleToIntersections * (c2X - c1X) / distanceBetweenCenters;
 
-            double y1 = x - distancesMiddleIntersectionP0 * (c2Y - c1Y) / distanceBetweenCenters;
-            double y2 = y + distancesMiddleIntersectionP0 * (c2X - c1X) / distanceBetweenCenters;
+            double secondX = middleX - distanceMiddleToIntersections * (c2Y - c1Y) / distanceBetweenCenters;
+            double secondY = middleY + distanceMiddleToIntersections * (c2X - c1X) / distanceBetweenCenters;
 
-            if (x2 >= y2)
+            if (firstY >= secondY)
             {
-                intersectionX = x1;
-                intersectionY = x2;
+                intersectionX = firstX;
+                intersectionY = firstY;
             }
             else
             {
-                intersectionX = y1;
-                intersectionY = y2;
+                intersectionX = secondX;
+                intersectionY = secondY;
             }
             if (intersectionX > 500 || intersectionX < -500)
             {
