@@ -23,7 +23,7 @@ namespace Demo
         }
         public void calcArmParts(float mouseX, float mouseY, armPart armPart1, armPart armPart2)
         {
-            double lengthMouseToOrigin = Math.Sqrt((Math.Pow(((double)(mouseX - startX)), 2)) + (Math.Pow(((double)(mouseY - startY)), 2)));
+            double lengthMouseToOrigin = Math.Sqrt(Math.Pow(mouseX - startX, 2) + Math.Pow(mouseY - startY, 2));
             float totalArmLength = line1Length + line2Length;
             if (lengthMouseToOrigin < (Math.Abs(line1Length - line2Length)))
             {
@@ -93,14 +93,14 @@ namespace Demo
                            float radius1, float radius2)
         {
             double distanceBetweenCentersSquared =
-               (Math.Pow((double)(c1X - c2X), 2) + Math.Pow((double)(c1Y - c2Y), 2));
+               (Math.Pow(c1X - c2X, 2) + Math.Pow(c1Y - c2Y, 2));
             double distanceBetweenCenters = Math.Sqrt(distanceBetweenCentersSquared);
 
-            double distanceP1ToMiddle = (Math.Pow((double)radius1, 2) -
-                                     Math.Pow((double)radius2, 2) +
+            double distanceP1ToMiddle = (Math.Pow(radius1, 2) -
+                                     Math.Pow(radius2, 2) +
                                      distanceBetweenCentersSquared) / (2 * distanceBetweenCenters);
 
-            double distanceMiddleToIntersections = (Math.Sqrt(Math.Pow((double)line1Length, 2) -
+            double distanceMiddleToIntersections = (Math.Sqrt(Math.Pow(line1Length, 2) -
                                                       Math.Pow(distanceP1ToMiddle, 2)));
             
             //x of the middle point between the two intersections
