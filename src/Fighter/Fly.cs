@@ -12,14 +12,14 @@ namespace Demo
 
         public bool dead;
 
-        public Fly(float x, float y, uint t, uint m)
+        public Fly(float x, float y, uint texture, uint mask_texture)
         {
             this.dead = false;
             this.x = x;
             this.y = y;
             this.size = 0.03f;
-            this.texture = t;
-            this.mask_texture = m;
+            this.texture = texture;
+            this.mask_texture = mask_texture;
         }
 
         public void Move(float x, float y)
