@@ -83,21 +83,21 @@ namespace Demo
 
 			// buttons
 
-			System.Windows.Forms.Button b1 = this.run_button;
-			b1.BackColor = Color.White;
-			b1.ForeColor = this.blue_dark;
-			b1.Font = this.font;
-			b1.Location = new Point( option_box.X + 12, option_box.Y + 140 );
-			b1.FlatStyle = FlatStyle.Flat;
+			System.Windows.Forms.Button run = this.run_button;
+			run.BackColor = Color.White;
+			run.ForeColor = this.blue_dark;
+			run.Font = this.font;
+			run.Location = new Point( option_box.X + 12, option_box.Y + 140 );
+			run.FlatStyle = FlatStyle.Flat;
 
-			System.Windows.Forms.Button b2 = this.quit_button;
-			b2.BackColor = Color.White;
-			b2.ForeColor = this.blue_dark;
-			b2.Font = this.font;
-			b2.Location = new Point( option_box.X + 70, option_box.Y + 140 );
-			b2.FlatStyle = FlatStyle.Flat;
+			System.Windows.Forms.Button quit = this.quit_button;
+			quit.BackColor = Color.White;
+			quit.ForeColor = this.blue_dark;
+			quit.Font = this.font;
+			quit.Location = new Point( option_box.X + 70, option_box.Y + 140 );
+			quit.FlatStyle = FlatStyle.Flat;
 
-			b1.Focus ( );
+			run.Focus ( );
 
 			// load images
 
